@@ -39,8 +39,6 @@ namespace Eu2LMViewer
     /// </summary>
     public FormBarGraph(string[] texts, int[] starts, int[] deaths, int[] totals, bool[] dormants, bool[] admirals, bool showMonarchs, float term)
     {
-      InitializeComponent();
-
       _texts = texts;
       _starts = starts;
       _deaths = deaths;
@@ -56,6 +54,10 @@ namespace Eu2LMViewer
       barRectanglesF = new RectangleF[_texts.Length];
       lineTops = new PointF[SPLIT];
       lineUnders = new PointF[SPLIT];
+
+      // The data must be in place first: ResumeLayout in InitializeComponent can rescale the form
+      // and raise Resize, which runs SetGraphData.
+      InitializeComponent();
     }
 
     /// <summary>
