@@ -245,7 +245,7 @@ namespace Eu2LMViewer.Tests
             string text = null;
             using (Ui.Answer("FormVersion", f =>
             {
-                text = f.Controls.Cast<Control>().First(c => c.Name == "labelMessage").Text;
+                text = Ui.Get<Label>(f, "labelMessage").Text;
                 Ui.Get<Button>(f, "buttonOK").PerformClick();
             }))
             using (FormMain form = Ui.ShowMain())

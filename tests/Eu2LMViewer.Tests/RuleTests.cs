@@ -29,7 +29,7 @@ namespace Eu2LMViewer.Tests
         }
 
         [Fact]
-        public void LeaderFileQuotedNameAndDatesWithYearOnly()
+        public void LeaderFileWithYearsOnlyAndMissingStats()
         {
             TestData.Config(0, TestData.Profile("Test"));
             using (FormMain form = Ui.ShowMain())
