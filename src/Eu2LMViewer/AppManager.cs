@@ -36,9 +36,15 @@ namespace Eu2LMViewer
                 // FileMode.Open throws if the file vanished after the Exists check. Deserialize
                 // throws on malformed XML.
                 FileStream fs = new FileStream(PathConfig, FileMode.Open);
-                MyConfig = (AppConfig)xs.Deserialize(fs);
-                fs.Close();
-                fs.Dispose();
+                try
+                {
+                    MyConfig = (AppConfig)xs.Deserialize(fs);
+                }
+                finally
+                {
+                    fs.Close();
+                    fs.Dispose();
+                }
             }
 
             if (MyConfig.Profiles == null)

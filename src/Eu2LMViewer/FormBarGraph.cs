@@ -176,6 +176,7 @@ namespace Eu2LMViewer
         }
         e.Graphics.DrawLine(tempPen, lineTops[i], lineUnders[i]);
       }
+      tempPen.Dispose();
       // 文字
       Font tempFont = null;
       for (i = 0; i < textPoints.Length; i++)
@@ -200,9 +201,13 @@ namespace Eu2LMViewer
         if (_admirals[i])
         {
           // This style replaces bold italic, so a dormant admiral is drawn underlined only.
-          tempFont = new Font(tempFont, FontStyle.Underline);
+          Font baseFont = tempFont;
+          tempFont = new Font(baseFont, FontStyle.Underline);
+          if (baseFont != this.Font) { baseFont.Dispose(); }
         }
         e.Graphics.DrawString(_texts[i], tempFont, Brushes.Black, textPoints[i], textStringFormat);
+        // Only the fonts made for this row are released; the form's own font stays.
+        if (tempFont != this.Font) { tempFont.Dispose(); }
       }
       // Bar描く
       int[] percent = new int[4];

@@ -2299,7 +2299,9 @@ namespace Eu2LMViewer
 				else
 				{ //単独での読み取り
 					// When one country is loaded, any side without a file is cleared. Otherwise
-					// the previous country's records would still show.
+					// the previous country's records would still show. The monarch side is cleared
+					// first too, because the leader result below replaces a monarch failure.
+					this.OpenedMonarchs = null;
 					if(country.PathMonarch != null)
 					{
 						successful = FileOpenMonarch(country.PathMonarch,country.Name,false);

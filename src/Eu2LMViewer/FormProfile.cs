@@ -71,6 +71,15 @@ namespace Eu2LMViewer
         private void buttonOK_Click(object sender, EventArgs e)
         {
             //フォームをクラスに保存する
+            // Both years are checked before anything is written, so a bad year keeps the form
+            // open and leaves the stored profile as it was.
+            int year;
+            if (!int.TryParse(tBGameStart.Text, out year) || !int.TryParse(tBGameEnd.Text, out year))
+            {
+                MessageBox.Show("年は数字で入力してください。", this.Text);
+                this.DialogResult = DialogResult.None;
+                return;
+            }
             if (_index > -1)
             {
                 // Passing the array element by ref writes straight into the stored struct. A copy
@@ -91,8 +100,7 @@ namespace Eu2LMViewer
         }
 
         /// <summary>
-        /// int.Parse throws on empty or non-numeric year text. In that case nothing after it is
-        /// assigned, and buttonOK_Click does not reach Close.
+        /// buttonOK_Click has already checked that both year boxes hold numbers.
         /// </summary>
         private void FormtoProf(ref SProfile prof)
         {

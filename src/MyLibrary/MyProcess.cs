@@ -20,7 +20,7 @@ namespace MyLibrary
             // caller.
             try
             {
-                Process.Start(url);
+                using (Process.Start(url)) { }
             }
             catch (Exception Exp)
             {

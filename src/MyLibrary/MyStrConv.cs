@@ -452,15 +452,16 @@ namespace MyLibrary
             }
             string textt;
             // Digits are first collected in mixed widths and then made half-width, because
-            // int.Parse works on the half-width form. For example, "No.０１2" becomes "012" and then
-            // "12".
+            // leading zeros are trimmed in the half-width form. For example, "No.０１2" becomes
+            // "012" and then "12".
             textt = NumSubstring(text);
             textt = ToNumNarrow(textt);
-            // If there are no digits, the result is an empty string rather than a number. This
-            // keeps int.Parse from being given empty input.
+            // If there are no digits, the result is an empty string rather than a number.
             if (textt ==  "") { return textt; }
-            // The round trip through int removes leading zeros. For example, "007" gives "7".
-            return int.Parse(textt).ToString();
+            // Leading zeros are removed, with no int limit on the length. For example, "007"
+            // gives "7" and "000" gives "0".
+            textt = textt.TrimStart('0');
+            return textt == "" ? "0" : textt;
         }
 
         /// <summary>
@@ -479,7 +480,8 @@ namespace MyLibrary
             textt = NumSubstringOneValue(text);
             textt = ToNumNarrow(textt);
             if (textt == "") { return textt; }
-            return int.Parse(textt).ToString();
+            textt = textt.TrimStart('0');
+            return textt == "" ? "0" : textt;
         }
     }
 }

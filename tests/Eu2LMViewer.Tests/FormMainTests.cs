@@ -75,11 +75,16 @@ namespace Eu2LMViewer.Tests
         public void EditedProfileIsStoredAndReopened()
         {
             TestData.Config(1, TestData.Profile("A"), TestData.Profile("B"));
-            string shown = null;
+            string shown = null, afterBadYear = null;
+            using (Ui.Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
             using (Ui.Answer("FormProfile", f =>
             {
                 shown = Ui.Get<TextBox>(f, "tBName").Text + "|" + Ui.Get<TextBox>(f, "tBDb").Text + "|" + Ui.Get<TextBox>(f, "tBGameEnd").Text;
                 Ui.Set(f, "tBName", "Renamed");
+                Ui.Set(f, "tBGameStart", "");
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+                afterBadYear = f.Visible + "|" + AppManager.MyConfig.Profiles[1].Name;
+                Ui.Set(f, "tBGameStart", "1419");
                 Ui.Set(f, "tBGameEnd", "1700");
                 Ui.Get<Button>(f, "buttonOK").PerformClick();
             }))
@@ -87,6 +92,7 @@ namespace Eu2LMViewer.Tests
             {
                 Ui.ClickProfileMenu(form, "fileProfRenewToolStripMenuItem", 1);
                 Assert.Equal("B|" + TestData.Profile("B").PathDb + "|1819", shown);
+                Assert.Equal("True|B", afterBadYear);
                 Assert.Equal("Renamed", AppManager.MyConfig.Profiles[1].Name);
                 Assert.Equal(1700, AppManager.MyConfig.Profiles[1].YearEnd);
                 Assert.Equal("A", AppManager.MyConfig.Profiles[0].Name);

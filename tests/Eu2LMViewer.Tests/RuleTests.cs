@@ -78,6 +78,8 @@ namespace Eu2LMViewer.Tests
             Assert.Equal("", MyStrConv.NumSubstringOneValue("abc"));
             Assert.Equal("12", MyStrConv.TexttoNumText("No.０１2"));
             Assert.Equal("5", MyStrConv.TexttoNumTextOneValue("A０5-12"));
+            Assert.Equal("9012345678", MyStrConv.TexttoNumText("090-1234-5678"));
+            Assert.Equal("12345678901", MyStrConv.TexttoNumTextOneValue("No.012345678901-2"));
         }
     }
 }
