@@ -2298,15 +2298,14 @@ namespace Eu2LMViewer
 				}
 				else
 				{ //単独での読み取り
-					// When one country is loaded, any side without a file is cleared. Otherwise
-					// the previous country's records would still show. The monarch side is cleared
-					// first too, because the leader result below replaces a monarch failure.
-					this.OpenedMonarchs = null;
+					// When one country is loaded, any side without a file, or whose monarch file
+					// fails to load, is cleared. Otherwise the previous country's records would
+					// still show, since the leader result below replaces a monarch failure.
 					if(country.PathMonarch != null)
 					{
 						successful = FileOpenMonarch(country.PathMonarch,country.Name,false);
 					}
-					else
+					if(country.PathMonarch == null || !successful)
 					{
 						this.OpenedMonarchs = null;
 					}
